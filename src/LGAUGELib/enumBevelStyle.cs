@@ -1,0 +1,11 @@
+namespace LGAUGELib
+{
+    public enum enumBevelStyle
+    {
+        NoBevel = 0,
+        
+        BevelRaised = 1,
+        
+        BevelLowered = 2,
+    }
+}

@@ -1,0 +1,9 @@
+namespace LGAUGELib
+{
+    public enum enumOrientation
+    {
+        Horizontal = 0,
+        
+        Vertical = 1,
+    }
+}

@@ -1,0 +1,9 @@
+namespace LGAUGELib
+{
+    public enum enumPointerType
+    {
+        PointerValue = 0,
+        
+        PointerRange = 1,
+    }
+}

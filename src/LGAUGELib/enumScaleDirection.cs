@@ -1,0 +1,9 @@
+namespace LGAUGELib
+{
+    public enum enumScaleDirection
+    {
+        DirectionForward = 0,
+        
+        DirectionBackward = 1,
+    }
+}
