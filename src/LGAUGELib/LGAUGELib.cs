@@ -1,7 +1,9 @@
 namespace LGAUGELib {
 	using System;
+	using System.Collections.Generic;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
+	using System.Runtime.InteropServices.ComTypes;
 
 	[ClassInterfaceAttribute(ClassInterfaceType.None)]
 	public sealed class _DLGaugeEvents_SinkHelper : _DLGaugeEvents {
@@ -75,6 +77,19 @@ namespace LGAUGELib {
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		[DispId(-552)]
 		public virtual extern void AboutBox();
+		public virtual extern event _DLGaugeEvents_ChangeEventHandler Change;
+		public virtual extern event _DLGaugeEvents_SlideEventHandler Slide;
+		public virtual extern event _DLGaugeEvents_ClickEventHandler Click;
+		public virtual extern event _DLGaugeEvents_DblClickEventHandler DblClick;
+		public virtual extern event _DLGaugeEvents_KeyDownEventHandler KeyDown;
+		public virtual extern event _DLGaugeEvents_KeyPressEventHandler KeyPress;
+		public virtual extern event _DLGaugeEvents_KeyUpEventHandler KeyUp;
+		public virtual extern event _DLGaugeEvents_MouseDownEventHandler MouseDown;
+		public virtual extern event _DLGaugeEvents_MouseMoveEventHandler MouseMove;
+		public virtual extern event _DLGaugeEvents_MouseUpEventHandler MouseUp;
+	}
+	[ComImport, Guid("A1158761-D290-11CF-BC8C-207402C10627"), CoClass(typeof(LGaugeClass))]
+	public interface LGauge : _DLGauge, _DLGaugeEvents_Event {
 	}
 	[ComImport, Guid("A1158761-D290-11CF-BC8C-207402C10627"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FHidden)]
 	public interface _DLGauge {
@@ -123,6 +138,94 @@ namespace LGAUGELib {
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		[DispId(-607)]
 		void MouseUp(short Button,short Shift,[ComAliasName("StdType.OLE_XPOS_PIXELS")] int x,[ComAliasName("StdType.OLE_YPOS_PIXELS")] int y);
+	}
+	[ComEventInterface(typeof(_DLGaugeEvents),typeof(_DLGaugeEvents_EventProvider)), ComVisible(false)]
+	public interface _DLGaugeEvents_Event {
+		event _DLGaugeEvents_ChangeEventHandler Change;
+		event _DLGaugeEvents_SlideEventHandler Slide;
+		event _DLGaugeEvents_ClickEventHandler Click;
+		event _DLGaugeEvents_DblClickEventHandler DblClick;
+		event _DLGaugeEvents_KeyDownEventHandler KeyDown;
+		event _DLGaugeEvents_KeyPressEventHandler KeyPress;
+		event _DLGaugeEvents_KeyUpEventHandler KeyUp;
+		event _DLGaugeEvents_MouseDownEventHandler MouseDown;
+		event _DLGaugeEvents_MouseMoveEventHandler MouseMove;
+		event _DLGaugeEvents_MouseUpEventHandler MouseUp;
+	}
+	internal sealed class _DLGaugeEvents_EventProvider : _DLGaugeEvents_Event {
+		private IConnectionPointContainer m_ConnectionPointContainer;
+		private IConnectionPoint m_ConnectionPoint;
+		private List<_DLGaugeEvents_SinkHelper> m_aEventSinkHelpers;
+
+		public _DLGaugeEvents_EventProvider(object pSrcObj) {
+			m_ConnectionPointContainer = (IConnectionPointContainer)pSrcObj;
+		}
+		private void Add(Action<_DLGaugeEvents_SinkHelper> set) {
+			lock(this) {
+				if(m_ConnectionPoint == null) {
+					Guid iid = typeof(_DLGaugeEvents).GUID;
+					m_ConnectionPointContainer.FindConnectionPoint(ref iid,out m_ConnectionPoint);
+					m_aEventSinkHelpers = new List<_DLGaugeEvents_SinkHelper>();
+				}
+				_DLGaugeEvents_SinkHelper helper = new _DLGaugeEvents_SinkHelper();
+				set(helper);
+				m_ConnectionPoint.Advise(helper,out helper.m_dwCookie);
+				m_aEventSinkHelpers.Add(helper);
+			}
+		}
+		private void Remove(Delegate value,Func<_DLGaugeEvents_SinkHelper,Delegate> get) {
+			lock(this) {
+				if(m_aEventSinkHelpers == null || value == null) return;
+				_DLGaugeEvents_SinkHelper helper = m_aEventSinkHelpers.Find(h => get(h) == value);
+				if(helper == null) return;
+				m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+				m_aEventSinkHelpers.Remove(helper);
+				if(m_aEventSinkHelpers.Count == 0) {
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+		}
+		public event _DLGaugeEvents_ChangeEventHandler Change {
+			add { Add(h => h.m_ChangeDelegate = value); }
+			remove { Remove(value,h => h.m_ChangeDelegate); }
+		}
+		public event _DLGaugeEvents_SlideEventHandler Slide {
+			add { Add(h => h.m_SlideDelegate = value); }
+			remove { Remove(value,h => h.m_SlideDelegate); }
+		}
+		public event _DLGaugeEvents_ClickEventHandler Click {
+			add { Add(h => h.m_ClickDelegate = value); }
+			remove { Remove(value,h => h.m_ClickDelegate); }
+		}
+		public event _DLGaugeEvents_DblClickEventHandler DblClick {
+			add { Add(h => h.m_DblClickDelegate = value); }
+			remove { Remove(value,h => h.m_DblClickDelegate); }
+		}
+		public event _DLGaugeEvents_KeyDownEventHandler KeyDown {
+			add { Add(h => h.m_KeyDownDelegate = value); }
+			remove { Remove(value,h => h.m_KeyDownDelegate); }
+		}
+		public event _DLGaugeEvents_KeyPressEventHandler KeyPress {
+			add { Add(h => h.m_KeyPressDelegate = value); }
+			remove { Remove(value,h => h.m_KeyPressDelegate); }
+		}
+		public event _DLGaugeEvents_KeyUpEventHandler KeyUp {
+			add { Add(h => h.m_KeyUpDelegate = value); }
+			remove { Remove(value,h => h.m_KeyUpDelegate); }
+		}
+		public event _DLGaugeEvents_MouseDownEventHandler MouseDown {
+			add { Add(h => h.m_MouseDownDelegate = value); }
+			remove { Remove(value,h => h.m_MouseDownDelegate); }
+		}
+		public event _DLGaugeEvents_MouseMoveEventHandler MouseMove {
+			add { Add(h => h.m_MouseMoveDelegate = value); }
+			remove { Remove(value,h => h.m_MouseMoveDelegate); }
+		}
+		public event _DLGaugeEvents_MouseUpEventHandler MouseUp {
+			add { Add(h => h.m_MouseUpDelegate = value); }
+			remove { Remove(value,h => h.m_MouseUpDelegate); }
+		}
 	}
 	[ComVisible(false)]
 	public delegate void _DLGaugeEvents_ChangeEventHandler();
