@@ -131,13 +131,13 @@ namespace LGAUGELib {
 		void KeyUp(ref short KeyCode,short Shift);
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		[DispId(-605)]
-		void MouseDown(short Button,short Shift,[ComAliasName("StdType.OLE_XPOS_PIXELS")] int x,[ComAliasName("StdType.OLE_YPOS_PIXELS")] int y);
+		void MouseDown(short Button,short Shift,[ComAliasName("stdole.OLE_XPOS_PIXELS")] int x,[ComAliasName("stdole.OLE_YPOS_PIXELS")] int y);
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		[DispId(-606)]
-		void MouseMove(short Button,short Shift,[ComAliasName("StdType.OLE_XPOS_PIXELS")] int x,[ComAliasName("StdType.OLE_YPOS_PIXELS")] int y);
+		void MouseMove(short Button,short Shift,[ComAliasName("stdole.OLE_XPOS_PIXELS")] int x,[ComAliasName("stdole.OLE_YPOS_PIXELS")] int y);
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		[DispId(-607)]
-		void MouseUp(short Button,short Shift,[ComAliasName("StdType.OLE_XPOS_PIXELS")] int x,[ComAliasName("StdType.OLE_YPOS_PIXELS")] int y);
+		void MouseUp(short Button,short Shift,[ComAliasName("stdole.OLE_XPOS_PIXELS")] int x,[ComAliasName("stdole.OLE_YPOS_PIXELS")] int y);
 	}
 	[ComEventInterface(typeof(_DLGaugeEvents),typeof(_DLGaugeEvents_EventProvider)), ComVisible(false)]
 	public interface _DLGaugeEvents_Event {
@@ -240,9 +240,9 @@ namespace LGAUGELib {
 	[ComVisible(false)]
 	public delegate void _DLGaugeEvents_KeyUpEventHandler(ref short KeyCode,short Shift);
 	[ComVisible(false)]
-	public delegate void _DLGaugeEvents_MouseDownEventHandler(short Button,short Shift,[ComAliasName("StdType.OLE_XPOS_PIXELS")] int x,[ComAliasName("StdType.OLE_YPOS_PIXELS")] int y);
+	public delegate void _DLGaugeEvents_MouseDownEventHandler(short Button,short Shift,[ComAliasName("stdole.OLE_XPOS_PIXELS")] int x,[ComAliasName("stdole.OLE_YPOS_PIXELS")] int y);
 	[ComVisible(false)]
-	public delegate void _DLGaugeEvents_MouseMoveEventHandler(short Button,short Shift,[ComAliasName("StdType.OLE_XPOS_PIXELS")] int x,[ComAliasName("StdType.OLE_YPOS_PIXELS")] int y);
+	public delegate void _DLGaugeEvents_MouseMoveEventHandler(short Button,short Shift,[ComAliasName("stdole.OLE_XPOS_PIXELS")] int x,[ComAliasName("stdole.OLE_YPOS_PIXELS")] int y);
 	[ComVisible(false)]
-	public delegate void _DLGaugeEvents_MouseUpEventHandler(short Button,short Shift,[ComAliasName("StdType.OLE_XPOS_PIXELS")] int x,[ComAliasName("StdType.OLE_YPOS_PIXELS")] int y);
+	public delegate void _DLGaugeEvents_MouseUpEventHandler(short Button,short Shift,[ComAliasName("stdole.OLE_XPOS_PIXELS")] int x,[ComAliasName("stdole.OLE_YPOS_PIXELS")] int y);
 }
